@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Each test plays one game through the host's part and RMScript.Main(), and reads the engine stand-in's lines.
@@ -26,6 +27,9 @@ public class MapTests
 		Assert.Contains("map size 600 x 600", lines);
 		Assert.Contains(lines, l => l.StartsWith("area built: north island"));
 		Assert.Contains(lines, l => l.StartsWith("area built: capeCod island"));
+		List<string> capeCodSegments = lines.Where(l => l.StartsWith("influence segment: capeCod island ")).ToList();
+		Assert.Equal(2, capeCodSegments.Count);
+		Assert.All(capeCodSegments, l => Assert.All(Regex.Matches(l, @"\d+\.\d+").Select(m => float.Parse(m.Value)), v => Assert.InRange(v, 0f, 1f)));
 		Assert.Contains("area built: player area 1 at (0.12, 0.28) size 0.00028-0.00028 classes [player]", lines);
 		Assert.Contains(lines, l => l.StartsWith("area built: player area 3 at (0.28, 0.12)"));
 		Assert.Contains(lines, l => l.StartsWith("objects placed: Nugget_1 [1 Nugget] player 0 at (0.90, 0.90)"));

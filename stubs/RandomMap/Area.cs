@@ -1,5 +1,5 @@
 // Stand-in for the game's random-map engine: an area keeps its name, size, location and classes,
-// and Build() writes its line. The setters with nothing to show do nothing.
+// and Build() writes its line, as AddInfluenceSegment() writes its segment. The setters with nothing to show do nothing.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -56,6 +56,7 @@ public class Area
 
 	public void AddInfluenceSegment(float x1, float z1, float x2, float z2)
 	{
+		RandomMap.Write("influence segment: " + m_Name + " " + RandomMap.Format(x1, z1) + " -> " + RandomMap.Format(x2, z2));
 	}
 
 	public void SetMinBlobs(int count)
