@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Linq;
-
 public partial class RMScript : RandomMap
 {
 	public override void Main()
@@ -9,20 +6,20 @@ public partial class RMScript : RandomMap
 // #	Find out if there's to be a Nugget Island in the game, and set
 // #	the number of islands accordingly
 // #=====================================================================
-UtilsGT_PreInit();
+		UtilsGT_PreInit();
 		RandomMap.SetStatusText("", 0.01f);
-		bool IsREPEAT = (bool)(RandomMap.VariableGet("IsREPEAT", false));
-		bool IsLEGENDARY = (bool)(RandomMap.VariableGet("IsLEGENDARY", false));
-		if (!(IsREPEAT))
+		bool IsREPEAT = (bool)RandomMap.VariableGet("IsREPEAT", false);
+		bool IsLEGENDARY = (bool)RandomMap.VariableGet("IsLEGENDARY", false);
+		if (!IsREPEAT)
 		{
 			m_NuggetIslandCount = 1;
 		}
 		// Player spawn area size tuning
-		string mapSize = (string)(RandomMap.VariableGet("mapSize", "Standard"));
+		string mapSize = (string)RandomMap.VariableGet("mapSize", "Standard");
 		int bitmapTileSize = 600;
 		int numPlayers = 2;
 		float s = 0.8f;
-		if ((string.Compare(mapSize, "Small", true) == 0))
+		if (string.Compare(mapSize, "Small", true) == 0)
 		{
 			bitmapTileSize = 500;
 			s = 1.0f;
@@ -30,14 +27,14 @@ UtilsGT_PreInit();
 		}
 		else
 		{
-			if ((string.Compare(mapSize, "Large", true) == 0))
+			if (string.Compare(mapSize, "Large", true) == 0)
 			{
 				bitmapTileSize = 800;
 				s = 0.65f;
 				numPlayers = 4;
 			}
 		}
-		RandomMap.SetMapSize((float)bitmapTileSize, (float)bitmapTileSize);
+		RandomMap.SetMapSize(bitmapTileSize, bitmapTileSize);
 		GetTerrain("Greek Rocky");
 		RandomMap.InitializeAsWater(waterType, 5.0f, 2.0f);
 		RandomMap.SetWorldCircleConstraint(true);
@@ -127,7 +124,7 @@ UtilsGT_PreInit();
 		southIsland.SetObeyWorldCircleConstraint(false);
 		southIsland.Build();
 		RandomMap.SetStatusText("", 0.32f);
-		if ((numPlayers > 1))
+		if (numPlayers > 1)
 		{
 			float NORTH_ISLAND_SIZE = 0.12f * s;
 			Area northIsland = new Area("north island");
@@ -176,7 +173,7 @@ UtilsGT_PreInit();
 		rndIsland.AddInfluenceSegment(someX - 0.15f, someY, someX, someY);
 		rndIsland.AddInfluenceSegment(someX, someY - 0.15f, someX, someY);
 		rndIsland.SetLocation(someX, someY);
-		if ((numPlayers > 1))
+		if (numPlayers > 1)
 		{
 			rndIsland.SetCoherence(0.7f);
 			rndIsland.SetSmoothDistance(20);
@@ -237,7 +234,7 @@ UtilsGT_PreInit();
 		}
 		else
 		{
-			if ((numPlayers > 1))
+			if (numPlayers > 1)
 			{
 				GenerateNuggetAtLoc(nuggetClass, 0.90f, 0.90f);
 			}
@@ -268,7 +265,7 @@ UtilsGT_PreInit();
 		}
 		else
 		{
-			if ((numPlayers <= 1))
+			if (numPlayers <= 1)
 			{
 				GenerateNuggetAtLoc(nuggetClass, someX + 0.03f, someY - 0.07f);
 			}
@@ -322,56 +319,53 @@ UtilsGT_PreInit();
 ////////////////////////////////////////////////////////////////////////////////////////////////
 // #	While Nugget Islands are left to place, generate a Nugget Island.
 ////////////////////////////////////////////////////////////////////////////////////////////////
-			if ((m_CurrentNuggetIsland <= m_NuggetIslandCount))
+			if (m_CurrentNuggetIsland <= m_NuggetIslandCount)
 			{
 				minTiles = 0.002f;
 				maxTiles = 0.004f;
 			}
-			Area island = new Area(("small islands" + i));
+			Area island = new Area("small islands" + i);
 			island.SetWarnFailure(false);
 			island.SetSize(minTiles, maxTiles);
 			island.SetBaseHeight(4.0f);
 			island.SetMix(baseMix);
-			float xLoc = gridCenterX + RandomMap.RandFloat((-1.0f * 0.4f), 0.4f);
-			float zLoc = gridCenterZ + RandomMap.RandFloat((-1.0f * 0.4f), 0.4f);
-			if ((m_CurrentNuggetIsland <= m_NuggetIslandCount))
+			float xLoc = gridCenterX + RandomMap.RandFloat(-0.4f, 0.4f);
+			float zLoc = gridCenterZ + RandomMap.RandFloat(-0.4f, 0.4f);
+			if (m_CurrentNuggetIsland <= m_NuggetIslandCount)
 			{
-				if ((m_CurrentNuggetIsland == 1))
+				if (m_CurrentNuggetIsland == 1)
 				{
-					xLoc = 0.30f + RandomMap.RandFloat((-1.0f * 0.20f), 0.20f);
-					zLoc = 0.70f + RandomMap.RandFloat((-1.0f * 0.20f), 0.20f);
+					xLoc = 0.30f + RandomMap.RandFloat(-0.20f, 0.20f);
+					zLoc = 0.70f + RandomMap.RandFloat(-0.20f, 0.20f);
 				}
 				else
 				{
-					if ((m_CurrentNuggetIsland == 2))
+					if (m_CurrentNuggetIsland == 2)
 					{
-						xLoc = 0.70f + RandomMap.RandFloat((-1.0f * 0.20f), 0.20f);
-						zLoc = 0.30f + RandomMap.RandFloat((-1.0f * 0.20f), 0.20f);
+						xLoc = 0.70f + RandomMap.RandFloat(-0.20f, 0.20f);
+						zLoc = 0.30f + RandomMap.RandFloat(-0.20f, 0.20f);
 					}
 					else
 					{
-						if ((m_CurrentNuggetIsland == 3))
+						if (m_CurrentNuggetIsland == 3)
 						{
-							xLoc = 0.75f + RandomMap.RandFloat((-1.0f * 0.1f), 0.1f);
-							zLoc = 0.65f + RandomMap.RandFloat((-1.0f * 0.1f), 0.1f);
+							xLoc = 0.75f + RandomMap.RandFloat(-0.1f, 0.1f);
+							zLoc = 0.65f + RandomMap.RandFloat(-0.1f, 0.1f);
 						}
 					}
 				}
 			}
-			if (((xLoc < 0.3f) 
-			    && (zLoc < 0.3f)))
+			if (xLoc < 0.3f && zLoc < 0.3f)
 			{
 				xLoc = xLoc + 0.3f;
 				zLoc = zLoc + 0.3f;
 			}
-			if (((xLoc > 0.9f) 
-			    || ((xLoc < 0.1f) 
-			    || ((zLoc > 0.9f) || (zLoc < 0.1f)))))
+			if (xLoc > 0.9f || xLoc < 0.1f || zLoc > 0.9f || zLoc < 0.1f)
 			{
 				continue;
 			}
 			island.SetLocation(xLoc, zLoc);
-			if ((m_CurrentNuggetIsland <= m_NuggetIslandCount))
+			if (m_CurrentNuggetIsland <= m_NuggetIslandCount)
 			{
 				island.SetSmoothDistance(1);
 				island.SetCoherence(0.9f);
@@ -384,7 +378,7 @@ UtilsGT_PreInit();
 			island.SetHeightBlend(m_HeightBlendDefault);
 			island.AddToClass(islandClass);
 			island.AddConstraint(avoidAll);
-			if ((numPlayers > 1))
+			if (numPlayers > 1)
 			{
 				island.AddConstraint(smallIslandAvoidLargeIslands);
 			}
@@ -398,14 +392,14 @@ UtilsGT_PreInit();
 			island.AddConstraint(avoidPlayer);
 			if (island.Build())
 			{
-				if ((m_CurrentNuggetIsland <= m_NuggetIslandCount))
+				if (m_CurrentNuggetIsland <= m_NuggetIslandCount)
 				{
 					GenerateNuggetAtLoc(nuggetClass, xLoc, zLoc);
 					if (IsREPEAT)
 					{
-						m_PatrolLocList.Add(UtilsAH_ConvertAreaToTriggerString(("small islands" + i)));
+						m_PatrolLocList.Add(UtilsAH_ConvertAreaToTriggerString("small islands" + i));
 						// Places enemy triremes around the nugget island.
-						ObjectDef repeatingTrireme = new ObjectDef(("RepeatableTrireme_" + m_CurrentNuggetIsland));
+						ObjectDef repeatingTrireme = new ObjectDef("RepeatableTrireme_" + m_CurrentNuggetIsland);
 						repeatingTrireme.AddItem("Eg_Shp_CatTrireme", 1, 0.0f);
 						repeatingTrireme.SetMinDistance(15.0f);
 						repeatingTrireme.SetMaxDistance(40.0f);
@@ -415,7 +409,7 @@ UtilsGT_PreInit();
 						repeatingTrireme.AddConstraint(avoidQuestTarget);
 						repeatingTrireme.PlaceAtLoc(m_EnemyPlayer03, xLoc, zLoc, m_RepeatableTriremeCount);
 						// Places enemy fireships around the nugget island.
-						ObjectDef repeatingFireship = new ObjectDef(("RepeatableFireship_" + m_CurrentNuggetIsland));
+						ObjectDef repeatingFireship = new ObjectDef("RepeatableFireship_" + m_CurrentNuggetIsland);
 						repeatingFireship.AddItem("Eg_Shp_Fireship", 1, 0.0f);
 						repeatingFireship.SetMinDistance(15.0f);
 						repeatingFireship.SetMaxDistance(40.0f);
@@ -429,27 +423,22 @@ UtilsGT_PreInit();
 				}
 				else
 				{
-					if ((((xLoc > 0.2f) 
-					    && ((zLoc > 0.2f) 
-					    && ((xLoc < 0.8f) && (zLoc < 0.8f)))) && ((RandomMap.RandInt(1, 100) > 50)
-						&& (num_Island01 < 5))))
+					if (xLoc > 0.2f && zLoc > 0.2f && xLoc < 0.8f && zLoc < 0.8f && RandomMap.RandInt(1, 100) > 50 && num_Island01 < 5)
 					{
 						string island01 = RandomMap.GetTriggerLocationString(RandomMap.XFractionToMeters(xLoc), RandomMap.ZFractionToMeters(zLoc));
-						RandomMap.Info(("adding location to list 01: [" + island01 + "]"));
+						RandomMap.Info("adding location to list 01: [" + island01 + "]");
 						// Creates rally point for repeatable trireme patrol.
 						m_IslandLocList01.Add(island01);
 						num_Island01 = num_Island01 + 1;
 						continue;
 					}
-					if (((xLoc > 0.2f) 
-					    && ((zLoc > 0.2f) 
-					    && ((xLoc < 0.8f) && (zLoc < 0.8f))) && (num_Island02 < 5)))
+					if (xLoc > 0.2f && zLoc > 0.2f && xLoc < 0.8f && zLoc < 0.8f && num_Island02 < 5)
 					{
 						string island02 = RandomMap.GetTriggerLocationString(RandomMap.XFractionToMeters(xLoc), RandomMap.ZFractionToMeters(zLoc));
-						RandomMap.Info(("adding location to list 02: [" + island02 + "]"));
+						RandomMap.Info("adding location to list 02: [" + island02 + "]");
 						// Creates rally point for repeatable fireship patrol.
 						m_IslandLocList02.Add(island02);
-						num_Island02 = (num_Island02 + 1);
+						num_Island02 = num_Island02 + 1;
 					}
 				}
 			}
@@ -461,7 +450,7 @@ UtilsGT_PreInit();
 		int hillCount = 30;
 		for (int i = 0; i < hillCount; i++)
 		{
-			Area hill = new Area(("hill" + i));
+			Area hill = new Area("hill" + i);
 			//Some are small, some are big, based on size
 			int totalHillHeight = RandomMap.RandInt(150, 500);
 			float minHillSize = RandomMap.AreaTilesToFraction(totalHillHeight);
@@ -470,7 +459,7 @@ UtilsGT_PreInit();
 			hill.SetCoherence(RandomMap.RandFloat(0.5f, 0.9f));
 			hill.SetSmoothDistance(RandomMap.RandInt(5, 10));
 			//Set height
-			float heightMin = 2.0f + ((3.0f * (totalHillHeight - 150)) / 350);
+			float heightMin = 2.0f + 3.0f * (totalHillHeight - 150) / 350;
 			float heightMax = RandomMap.RandFloat(2f, heightMin);
 			hill.SetBaseHeight(heightMax);
 			hill.SetElevationType(ElevationType.ELEVATION_BUMPS);
@@ -495,7 +484,7 @@ UtilsGT_PreInit();
 		attempts = 0;
 		for (int i = 0; i < forestCount; i++)
 		{
-			Area forest = new Area(("forest" + i));
+			Area forest = new Area("forest" + i);
 			forest.SetWarnFailure(false);
 			forest.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(250));
 			forest.SetForestType(forestType);
@@ -516,10 +505,10 @@ UtilsGT_PreInit();
 			forest.AddConstraint(forestFromForest);
 			forest.AddConstraint(forestTypeContraint);
 			forest.AddConstraint(avoidQuestTarget);
-			if (!(forest.Build()))
+			if (!forest.Build())
 			{
 				attempts = attempts + 1;
-				if ((attempts < 30))
+				if (attempts < 30)
 				{
 					continue;
 				}
@@ -529,7 +518,7 @@ UtilsGT_PreInit();
 		}
 // #	Place gold and stone mines across the map, five of each per player.
 		RandomMap.SetStatusText("", 0.7f);
-		int goldAmount = ((5 * cNumberNonGaiaPlayers));
+		int goldAmount = 5 * cNumberNonGaiaPlayers;
 		ObjectDef goldMine = new ObjectDef("GoldMine");
 		goldMine.AddItem("MineGold", 1, 0.0f);
 		goldMine.SetMinDistance(0.0f);
@@ -541,7 +530,7 @@ UtilsGT_PreInit();
 		goldMine.AddConstraint(avoidQuestTarget);
 		goldMine.AddConstraint(goldFromGold);
 		goldMine.PlaceAtLoc(0, 0.5f, 0.5f, goldAmount);
-		int stoneAmount = ((5 * cNumberNonGaiaPlayers));
+		int stoneAmount = 5 * cNumberNonGaiaPlayers;
 		ObjectDef stoneMine = new ObjectDef("StoneMine");
 		stoneMine.AddItem("MineStone", 1, 0.0f);
 		stoneMine.SetMinDistance(0.0f);
@@ -559,7 +548,7 @@ UtilsGT_PreInit();
 		// Set up deer constraints
 		for (int k = 1; k < (5 * cNumberPlayers); k++)
 		{
-			GenericHuntingArea deerHerd = new GenericHuntingArea( region, huntableType, huntableHerdSize);
+			GenericHuntingArea deerHerd = new GenericHuntingArea(region, huntableType, huntableHerdSize);
 			deerHerd.MainArea.AddConstraint(avoidQuestTarget);
 			deerHerd.MainArea.AddConstraint(avoidWater);
 			deerHerd.MainArea.AddConstraint(huntableFromHuntable);
@@ -638,19 +627,19 @@ UtilsGT_PreInit();
 			UtilsCT_ModifyUnitRangedDPS(m_EnemyPlayer01, "Eg_Bldg_TownCenter", 0f, 0.5f, 0.5f, 0.5f);
 			UtilsCT_ModifyUnitRangedDPS(m_EnemyPlayer02, "Eg_Bldg_TownCenter", 0f, 0.5f, 0.5f, 0.5f);
 			// This upgrades the defensive tech multiple times over the course of the match
-			RMScript.TechLevelSet upgradePlayerStep2 = default(RMScript.TechLevelSet);
+			TechLevelSet upgradePlayerStep2 = default(TechLevelSet);
 			upgradePlayerStep2.TOW_TechLevel = 2;
 			upgradePlayerStep2.NAV_TechLevel = 2;
 			UtilsCH_UpgradeTech(m_EnemyPlayer01, upgradePlayerStep2, 240f);
 			UtilsCH_UpgradeTech(m_EnemyPlayer02, upgradePlayerStep2, 240f);
 			UtilsCH_UpgradeTech(m_EnemyPlayer03, upgradePlayerStep2, 240f);
-			RMScript.TechLevelSet upgradePlayerStep3 = default(RMScript.TechLevelSet);
+			TechLevelSet upgradePlayerStep3 = default(TechLevelSet);
 			upgradePlayerStep3.TOW_TechLevel = 3;
 			upgradePlayerStep3.NAV_TechLevel = 3;
 			UtilsCH_UpgradeTech(m_EnemyPlayer01, upgradePlayerStep3, 540f);
 			UtilsCH_UpgradeTech(m_EnemyPlayer02, upgradePlayerStep3, 540f);
 			UtilsCH_UpgradeTech(m_EnemyPlayer03, upgradePlayerStep3, 540f);
-			RMScript.TechLevelSet upgradePlayerStep4 = default(RMScript.TechLevelSet);
+			TechLevelSet upgradePlayerStep4 = default(TechLevelSet);
 			upgradePlayerStep4.TOW_TechLevel = 4;
 			upgradePlayerStep4.NAV_TechLevel = 4;
 			UtilsCH_UpgradeTech(m_EnemyPlayer01, upgradePlayerStep4, 960f);
@@ -666,9 +655,9 @@ UtilsGT_PreInit();
 			// Places Raiding Triremes throughout the map in case the player is restricted to one island.
 			m_IslandLocList01.Add("240,0,240");
 			m_IslandLocList02.Add("240,0,240");
-			for (int i = 0; (i < 10); i++)
+			for (int i = 0; i < 10; i++)
 			{
-				float SpawnTimer = (120.0f + (i * 289f));
+				float SpawnTimer = 120.0f + i * 289f;
 				UtilsWA_SpawnPatrol(SpawnTimer, m_EnemyPlayer03, "Eg_Shp_CatTrireme", 1, m_SpawnLocList, m_IslandLocList01);
 				UtilsWA_SpawnPatrol((SpawnTimer + 40.0f), m_EnemyPlayer03, "Eg_Shp_CatTrireme", 1, m_SpawnLocList, m_IslandLocList02);
 				UtilsWA_SpawnPatrol((SpawnTimer + 90.0f), m_EnemyPlayer03, "Eg_Shp_CatTrireme", 1, m_SpawnLocList, m_IslandLocList01);
@@ -683,9 +672,9 @@ UtilsGT_PreInit();
 				m_SpawnLocList.Add(UtilsAH_ConvertAreaToTriggerString("Quest_Area_D"));
 				m_SpawnLocList.Add(UtilsAH_ConvertAreaToTriggerString("Quest_Area_E"));
 				// Places Raiding Triremes throughout the map in case the player is restricted to one island.
-				for (int i = 0; (i < 10); i++)
+				for (int i = 0; i < 10; i++)
 				{
-					float SpawnTimer = (10f + (i * 289f));
+					float SpawnTimer = 10f + i * 289f;
 					UtilsWA_SpawnPatrol(SpawnTimer, m_EnemyPlayer03, "Eg_Shp_Trireme", 1, m_SpawnLocList, m_IslandLocList01);
 					UtilsWA_SpawnPatrol((SpawnTimer + 40.0f), m_EnemyPlayer03, "Eg_Shp_CatTrireme", 1, m_SpawnLocList, m_IslandLocList02);
 				}
