@@ -254,14 +254,14 @@ public partial class RMScript : RandomMap
 			player04_Market.SetMinDistance(30f);
 			player04_Market.SetMaxDistance(60f);
 			player04_Market.AddToClass(questTargetClass);
-			player04_Market.PlaceAtLoc(4, someX, someY, 1);
+			player04_Market.PlaceAtLoc(m_EnemyPlayer02, someX, someY, 1);
 			// Towers
 			ObjectDef player04_Towers = new ObjectDef("P4Towers");
 			player04_Towers.AddItem("Eg_Bldg_GuardTower", 1, 0.0f);
 			player04_Towers.SetMinDistance(50f);
 			player04_Towers.SetMaxDistance(80f);
 			player04_Towers.AddToClass(questTargetClass);
-			player04_Towers.PlaceAtLoc(4, someX, someY, m_LegendaryTowerCount);
+			player04_Towers.PlaceAtLoc(m_EnemyPlayer02, someX, someY, m_LegendaryTowerCount);
 		}
 		else
 		{
