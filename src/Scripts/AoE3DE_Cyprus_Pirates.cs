@@ -18,11 +18,11 @@ public partial class RMScript : RandomMap
 		string mapSize = (string)RandomMap.VariableGet("mapSize", "Standard");
 		int bitmapTileSize = 600;
 		int numPlayers = 2;
-		float s = 0.8f;
+		float islandSizeScale = 0.8f;
 		if (string.Compare(mapSize, "Small", true) == 0)
 		{
 			bitmapTileSize = 500;
-			s = 1.0f;
+			islandSizeScale = 1.0f;
 			numPlayers = 1;
 		}
 		else
@@ -30,7 +30,7 @@ public partial class RMScript : RandomMap
 			if (string.Compare(mapSize, "Large", true) == 0)
 			{
 				bitmapTileSize = 800;
-				s = 0.65f;
+				islandSizeScale = 0.65f;
 				numPlayers = 4;
 			}
 		}
@@ -105,7 +105,7 @@ public partial class RMScript : RandomMap
 // #
 // #=====================================================================
 		RandomMap.SetStatusText("", 0.3f);
-		float SOUTH_ISLAND_SIZE = 0.18f * s;
+		float SOUTH_ISLAND_SIZE = 0.18f * islandSizeScale;
 		Area southIsland = new Area("south island");
 		southIsland.SetSize(SOUTH_ISLAND_SIZE, SOUTH_ISLAND_SIZE);
 		southIsland.SetBaseHeight(4.0f);
@@ -126,7 +126,7 @@ public partial class RMScript : RandomMap
 		RandomMap.SetStatusText("", 0.32f);
 		if (numPlayers > 1)
 		{
-			float NORTH_ISLAND_SIZE = 0.12f * s;
+			float NORTH_ISLAND_SIZE = 0.12f * islandSizeScale;
 			Area northIsland = new Area("north island");
 			northIsland.SetSize(NORTH_ISLAND_SIZE, NORTH_ISLAND_SIZE);
 			northIsland.SetBaseHeight(4.0f);
@@ -145,9 +145,9 @@ public partial class RMScript : RandomMap
 			northIsland.AddConstraint(avoidIslands);
 			northIsland.SetObeyWorldCircleConstraint(false);
 			northIsland.Build();
-			float SOUTH_EAST_ISLAND_SIZE = 0.03f * s;
+			float CAPE_COD_ISLAND_SIZE = 0.03f * islandSizeScale;
 			Area capeCodIsland = new Area("capeCod island");
-			capeCodIsland.SetSize(SOUTH_EAST_ISLAND_SIZE, SOUTH_EAST_ISLAND_SIZE);
+			capeCodIsland.SetSize(CAPE_COD_ISLAND_SIZE, CAPE_COD_ISLAND_SIZE);
 			capeCodIsland.SetBaseHeight(4.0f);
 			capeCodIsland.SetMix(baseMix);
 			capeCodIsland.AddInfluenceSegment(0.59f, 0.8f, 1f, 0.99f);
@@ -167,12 +167,12 @@ public partial class RMScript : RandomMap
 		rndIsland.SetSize(RandomMap.AreaTilesToFraction(7000), RandomMap.AreaTilesToFraction(7000));
 		rndIsland.SetBaseHeight(4.0f);
 		rndIsland.SetMix(baseMix);
-		float someRand = RandomMap.RandFloat(0f, 0.3f);
-		float someX = 0.4f + someRand;
-		float someY = 0.6f - (someRand / 2f);
-		rndIsland.AddInfluenceSegment(someX - 0.15f, someY, someX, someY);
-		rndIsland.AddInfluenceSegment(someX, someY - 0.15f, someX, someY);
-		rndIsland.SetLocation(someX, someY);
+		float randomIslandOffset = RandomMap.RandFloat(0f, 0.3f);
+		float randomIslandX = 0.4f + randomIslandOffset;
+		float randomIslandY = 0.6f - (randomIslandOffset / 2f);
+		rndIsland.AddInfluenceSegment(randomIslandX - 0.15f, randomIslandY, randomIslandX, randomIslandY);
+		rndIsland.AddInfluenceSegment(randomIslandX, randomIslandY - 0.15f, randomIslandX, randomIslandY);
+		rndIsland.SetLocation(randomIslandX, randomIslandY);
 		if (numPlayers > 1)
 		{
 			rndIsland.SetCoherence(0.7f);
@@ -242,7 +242,7 @@ public partial class RMScript : RandomMap
 		Area northQuestArea = new Area("Quest_Area_B");
 		northQuestArea.SetQuest(true);
 		northQuestArea.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(150));
-		northQuestArea.SetLocation(someX, someY);
+		northQuestArea.SetLocation(randomIslandX, randomIslandY);
 		northQuestArea.SetCoherence(1.0f);
 		northQuestArea.AddToClass(questAreaClass);
 		northQuestArea.Build();
@@ -254,26 +254,26 @@ public partial class RMScript : RandomMap
 			player04_Market.SetMinDistance(30f);
 			player04_Market.SetMaxDistance(60f);
 			player04_Market.AddToClass(questTargetClass);
-			player04_Market.PlaceAtLoc(m_EnemyPlayer02, someX, someY, 1);
+			player04_Market.PlaceAtLoc(m_EnemyPlayer02, randomIslandX, randomIslandY, 1);
 			// Towers
 			ObjectDef player04_Towers = new ObjectDef("P4Towers");
 			player04_Towers.AddItem("Eg_Bldg_GuardTower", 1, 0.0f);
 			player04_Towers.SetMinDistance(50f);
 			player04_Towers.SetMaxDistance(80f);
 			player04_Towers.AddToClass(questTargetClass);
-			player04_Towers.PlaceAtLoc(m_EnemyPlayer02, someX, someY, m_LegendaryTowerCount);
+			player04_Towers.PlaceAtLoc(m_EnemyPlayer02, randomIslandX, randomIslandY, m_LegendaryTowerCount);
 		}
 		else
 		{
 			if (numPlayers <= 1)
 			{
-				GenerateNuggetAtLoc(nuggetClass, someX + 0.03f, someY - 0.07f);
+				GenerateNuggetAtLoc(nuggetClass, randomIslandX + 0.03f, randomIslandY - 0.07f);
 			}
 		}
 		Area northQuestArea02 = new Area("Quest_Area_C");
 		northQuestArea02.SetQuest(true);
 		northQuestArea02.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
-		northQuestArea02.SetLocation(someX, someY);
+		northQuestArea02.SetLocation(randomIslandX, randomIslandY);
 		northQuestArea02.SetCoherence(1.0f);
 		northQuestArea02.AddToClass(questAreaClass);
 		northQuestArea02.Build();
@@ -314,19 +314,19 @@ public partial class RMScript : RandomMap
 		int num_Island02 = 0;
 		for (int i = 0; i < numTries; i++)
 		{
-			float minTiles = 0.0f;
-			float maxTiles = RandomMap.AreaTilesToFraction(500);
+			float minSize = 0.0f;
+			float maxSize = RandomMap.AreaTilesToFraction(500);
 ////////////////////////////////////////////////////////////////////////////////////////////////
 // #	While Nugget Islands are left to place, generate a Nugget Island.
 ////////////////////////////////////////////////////////////////////////////////////////////////
 			if (m_CurrentNuggetIsland <= m_NuggetIslandCount)
 			{
-				minTiles = 0.002f;
-				maxTiles = 0.004f;
+				minSize = 0.002f;
+				maxSize = 0.004f;
 			}
 			Area island = new Area("small islands" + i);
 			island.SetWarnFailure(false);
-			island.SetSize(minTiles, maxTiles);
+			island.SetSize(minSize, maxSize);
 			island.SetBaseHeight(4.0f);
 			island.SetMix(baseMix);
 			float xLoc = gridCenterX + RandomMap.RandFloat(-0.4f, 0.4f);
