@@ -201,20 +201,20 @@ public partial class RMScript : RandomMap
 // #	and a nugget otherwise.
 // #=====================================================================
 		RandomMap.SetStatusText("", 0.4f);
-		float questAreaNorthOffsetX = 0.81f;
-		float questAreaNorthOffsetY = 0.86f;
+		float questAreaAX = 0.81f;
+		float questAreaAY = 0.86f;
 		if (IsLEGENDARY)
 		{
-			questAreaNorthOffsetX = 0.90f;
-			questAreaNorthOffsetY = 0.90f;
+			questAreaAX = 0.90f;
+			questAreaAY = 0.90f;
 		}
-		Area southQuestArea = new Area("Quest_Area_A");
-		southQuestArea.SetQuest(true);
-		southQuestArea.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(150));
-		southQuestArea.SetLocation(questAreaNorthOffsetX, questAreaNorthOffsetY);
-		southQuestArea.SetCoherence(1.0f);
-		southQuestArea.AddToClass(questAreaClass);
-		southQuestArea.Build();
+		Area questAreaA = new Area("Quest_Area_A");
+		questAreaA.SetQuest(true);
+		questAreaA.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(150));
+		questAreaA.SetLocation(questAreaAX, questAreaAY);
+		questAreaA.SetCoherence(1.0f);
+		questAreaA.AddToClass(questAreaClass);
+		questAreaA.Build();
 		if (IsLEGENDARY)
 		{
 			// Market
@@ -223,14 +223,14 @@ public partial class RMScript : RandomMap
 			player02_Market.SetMinDistance(30f);
 			player02_Market.SetMaxDistance(60f);
 			player02_Market.AddToClass(questTargetClass);
-			player02_Market.PlaceAtLoc(m_EnemyPlayer01, questAreaNorthOffsetX, questAreaNorthOffsetY, 1);
+			player02_Market.PlaceAtLoc(m_EnemyPlayer01, questAreaAX, questAreaAY, 1);
 			// Towers
 			ObjectDef player02_Towers = new ObjectDef("P2Towers");
 			player02_Towers.AddItem("Eg_Bldg_GuardTower", 1, 0.0f);
 			player02_Towers.SetMinDistance(30f);
 			player02_Towers.SetMaxDistance(50f);
 			player02_Towers.AddToClass(questTargetClass);
-			player02_Towers.PlaceAtLoc(m_EnemyPlayer01, questAreaNorthOffsetX, questAreaNorthOffsetY, m_LegendaryTowerCount);
+			player02_Towers.PlaceAtLoc(m_EnemyPlayer01, questAreaAX, questAreaAY, m_LegendaryTowerCount);
 		}
 		else
 		{
@@ -239,13 +239,13 @@ public partial class RMScript : RandomMap
 				GenerateNuggetAtLoc(nuggetClass, 0.90f, 0.90f);
 			}
 		}
-		Area northQuestArea = new Area("Quest_Area_B");
-		northQuestArea.SetQuest(true);
-		northQuestArea.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(150));
-		northQuestArea.SetLocation(randomIslandX, randomIslandY);
-		northQuestArea.SetCoherence(1.0f);
-		northQuestArea.AddToClass(questAreaClass);
-		northQuestArea.Build();
+		Area questAreaB = new Area("Quest_Area_B");
+		questAreaB.SetQuest(true);
+		questAreaB.SetSize(RandomMap.AreaTilesToFraction(150), RandomMap.AreaTilesToFraction(150));
+		questAreaB.SetLocation(randomIslandX, randomIslandY);
+		questAreaB.SetCoherence(1.0f);
+		questAreaB.AddToClass(questAreaClass);
+		questAreaB.Build();
 		if (IsLEGENDARY)
 		{
 			// Market
@@ -270,29 +270,29 @@ public partial class RMScript : RandomMap
 				GenerateNuggetAtLoc(nuggetClass, randomIslandX + 0.03f, randomIslandY - 0.07f);
 			}
 		}
-		Area northQuestArea02 = new Area("Quest_Area_C");
-		northQuestArea02.SetQuest(true);
-		northQuestArea02.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
-		northQuestArea02.SetLocation(randomIslandX, randomIslandY);
-		northQuestArea02.SetCoherence(1.0f);
-		northQuestArea02.AddToClass(questAreaClass);
-		northQuestArea02.Build();
-		Area southQuestArea02 = new Area("Quest_Area_D");
-		southQuestArea02.SetQuest(true);
-		southQuestArea02.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
-		southQuestArea02.SetCoherence(1.0f);
-		southQuestArea02.AddToClass(questAreaClass);
-		southQuestArea02.AddConstraint(avoidIslandsSmall);
-		southQuestArea02.AddConstraint(avoidPlayer);
-		southQuestArea02.Build();
-		Area northQuestArea03 = new Area("Quest_Area_E");
-		northQuestArea03.SetQuest(true);
-		northQuestArea03.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
-		northQuestArea03.SetCoherence(1.0f);
-		northQuestArea03.AddToClass(questAreaClass);
-		northQuestArea03.AddConstraint(avoidIslandsSmall);
-		northQuestArea03.AddConstraint(avoidPlayer);
-		northQuestArea03.Build();
+		Area questAreaC = new Area("Quest_Area_C");
+		questAreaC.SetQuest(true);
+		questAreaC.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
+		questAreaC.SetLocation(randomIslandX, randomIslandY);
+		questAreaC.SetCoherence(1.0f);
+		questAreaC.AddToClass(questAreaClass);
+		questAreaC.Build();
+		Area questAreaD = new Area("Quest_Area_D");
+		questAreaD.SetQuest(true);
+		questAreaD.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
+		questAreaD.SetCoherence(1.0f);
+		questAreaD.AddToClass(questAreaClass);
+		questAreaD.AddConstraint(avoidIslandsSmall);
+		questAreaD.AddConstraint(avoidPlayer);
+		questAreaD.Build();
+		Area questAreaE = new Area("Quest_Area_E");
+		questAreaE.SetQuest(true);
+		questAreaE.SetSize(RandomMap.AreaTilesToFraction(100), RandomMap.AreaTilesToFraction(100));
+		questAreaE.SetCoherence(1.0f);
+		questAreaE.AddToClass(questAreaClass);
+		questAreaE.AddConstraint(avoidIslandsSmall);
+		questAreaE.AddConstraint(avoidPlayer);
+		questAreaE.Build();
 		// Quest targets in quest areas A and B keep away from water.
 		base.AddQuestTargetConstraint("Quest_Area_A", avoidWater);
 		base.AddQuestTargetConstraint("Quest_Area_B", avoidWater);
