@@ -452,16 +452,16 @@ public partial class RMScript : RandomMap
 		{
 			Area hill = new Area("hill" + i);
 			//Some are small, some are big, based on size
-			int totalHillHeight = RandomMap.RandInt(150, 500);
-			float minHillSize = RandomMap.AreaTilesToFraction(totalHillHeight);
-			hill.SetSize(minHillSize, minHillSize);
+			int hillTiles = RandomMap.RandInt(150, 500);
+			float hillSize = RandomMap.AreaTilesToFraction(hillTiles);
+			hill.SetSize(hillSize, hillSize);
 			//Setup edge of area
 			hill.SetCoherence(RandomMap.RandFloat(0.5f, 0.9f));
 			hill.SetSmoothDistance(RandomMap.RandInt(5, 10));
 			//Set height
-			float heightMin = 2.0f + 3.0f * (totalHillHeight - 150) / 350;
-			float heightMax = RandomMap.RandFloat(2f, heightMin);
-			hill.SetBaseHeight(heightMax);
+			float maxHillHeight = 2.0f + 3.0f * (hillTiles - 150) / 350;
+			float hillHeight = RandomMap.RandFloat(2f, maxHillHeight);
+			hill.SetBaseHeight(hillHeight);
 			hill.SetElevationType(ElevationType.ELEVATION_BUMPS);
 			hill.SetElevationEdgeFalloffDist(6.0f);
 			hill.SetElevationRelative(true);
@@ -560,19 +560,19 @@ public partial class RMScript : RandomMap
 		}
 		// Place Harass Group
 		int predatorGroupSize = -1;
-		ObjectDef sharkGroup = new ObjectDef("predator");
+		ObjectDef predatorGroup = new ObjectDef("predator");
 		predatorGroupSize = RandomMap.RandInt(1, suggestedPredatorNum);
-		sharkGroup.AddItem(predatorType, predatorGroupSize, 4f);
-		sharkGroup.SetMinDistance(0.0f);
-		sharkGroup.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
-		sharkGroup.AddConstraint(avoidAll);
-		sharkGroup.AddConstraint(avoidWater);
-		sharkGroup.AddConstraint(avoidNuggetAll);
-		sharkGroup.AddConstraint(predatorFromPredator);
-		sharkGroup.AddConstraint(predatorFromForest);
-		sharkGroup.AddConstraint(avoidPlayerFar);
-		sharkGroup.AddConstraint(avoidQuestTargetFar);
-		sharkGroup.PlaceAtLoc(0, 0.5f, 0.5f, (2 * numPlayers));
+		predatorGroup.AddItem(predatorType, predatorGroupSize, 4f);
+		predatorGroup.SetMinDistance(0.0f);
+		predatorGroup.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
+		predatorGroup.AddConstraint(avoidAll);
+		predatorGroup.AddConstraint(avoidWater);
+		predatorGroup.AddConstraint(avoidNuggetAll);
+		predatorGroup.AddConstraint(predatorFromPredator);
+		predatorGroup.AddConstraint(predatorFromForest);
+		predatorGroup.AddConstraint(avoidPlayerFar);
+		predatorGroup.AddConstraint(avoidQuestTargetFar);
+		predatorGroup.PlaceAtLoc(0, 0.5f, 0.5f, (2 * numPlayers));
 		// Place Dangerous Group
 		ObjectDef bearGroup = new ObjectDef("dangerous");
 		bearGroup.AddItem(dangerousType, suggestedDangerousTypeNum, 4f);
