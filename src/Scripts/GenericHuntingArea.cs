@@ -24,7 +24,7 @@ public class GenericHuntingArea
 		{
 			float x, z;
 			RandomMap.GetAreaLocation(m_Name, out x, out z);
-			ObjectDef herd = new ObjectDef(("herd " + m_Name));
+			ObjectDef herd = new ObjectDef("herd " + m_Name);
 			herd.AddItem(m_HuntableType, m_HerdSize, 4.0f);
 			herd.PlaceAtLoc(0, x, z, 1);
 		}

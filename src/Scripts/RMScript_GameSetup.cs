@@ -73,11 +73,11 @@ public partial class RMScript : RandomMap
 		for (int player = 1; player <= cNumberNonGaiaPlayers; player++)
 		{
 			float x, z;
-			if (!(RandomMap.GetPlayerLocation(player, out x, out z)))
+			if (!RandomMap.GetPlayerLocation(player, out x, out z))
 			{
 				continue;
 			}
-			Area playerArea = new Area(("player area " + player));
+			Area playerArea = new Area("player area " + player);
 			playerArea.SetSize(RandomMap.AreaTilesToFraction(tiles), RandomMap.AreaTilesToFraction(tiles));
 			playerArea.SetLocation(x, z);
 			playerArea.AddToClass(playerClass);
@@ -90,7 +90,7 @@ public partial class RMScript : RandomMap
 	void GenerateNuggetAtLoc(Class nuggetClass, float x, float z)
 	{
 		m_NuggetCount = m_NuggetCount + 1;
-		ObjectDef nugget = new ObjectDef(("Nugget_" + m_NuggetCount));
+		ObjectDef nugget = new ObjectDef("Nugget_" + m_NuggetCount);
 		nugget.AddItem("Nugget", 1, 0.0f);
 		nugget.AddToClass(nuggetClass);
 		nugget.PlaceAtLoc(0, x, z, 1);
